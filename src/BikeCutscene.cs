@@ -24,7 +24,7 @@ public class BikeCutscene : MonoBehaviour
     public GameObject Pause;
     public GameObject info;
     public GameObject MiniMap;
-    private QuestProgress questProgress;
+    private QuestManager questProgress;
     public AudioClip successSound;
     public int Level;
 
@@ -53,7 +53,7 @@ public class BikeCutscene : MonoBehaviour
         }
 
         Qm = FindObjectOfType(typeof(QuestManager)) as QuestManager;
-        questProgress = FindObjectOfType(typeof(QuestProgress)) as QuestProgress;
+        questProgress = FindObjectOfType(typeof(QuestManager)) as QuestManager;
         controlsoff = false;
 
         // Level indexes Levelsmodels, Waypoint and Playeron, so each needs an entry for every

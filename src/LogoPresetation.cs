@@ -16,6 +16,7 @@ public class LogoPresetation : MonoBehaviour
     // Use this for initialization
     void Awake()
     {
+        execution = true;
     }
 
     // Update is called once per frame

@@ -2,12 +2,12 @@ using UnityEngine;
 
 public class PlayerCollision : MonoBehaviour
 {
-    private CanvasScript canvasScript;
+    private QuestManager canvasScript;
 
     private QuestManager questM;
     private void Start()
     {
-        this.canvasScript = UnityEngine.Object.FindObjectOfType(typeof(CanvasScript)) as CanvasScript;
+        this.canvasScript = UnityEngine.Object.FindObjectOfType(typeof(QuestManager)) as QuestManager;
         this.questM = (UnityEngine.Object.FindObjectOfType(typeof(QuestManager)) as QuestManager);
     }
 

@@ -58,8 +58,8 @@ public class QuestManager : MonoBehaviour {
 	private float         pivotPoint = 190.13f;
 	[HideInInspector]
 	public int            counter = 0;
-	private CanvasScript  canvasScript;
-	private QuestProgress qp;
+	private QuestManager  canvasScript;
+	private QuestManager qp;
 	[HideInInspector]
 	public bool           pause;       // Has the game been paused?
 	[HideInInspector]
@@ -72,7 +72,7 @@ public class QuestManager : MonoBehaviour {
 	public bool           startQuest; //Is the quest goin on?
 	public GameObject[]	 animals           = new GameObject[3];
 	private double        time              = 100;
-	private QuestProgress questProgress;
+	private QuestManager questProgress;
 	public  AudioClip     successSound;
 	public  AudioClip     failureSound;
 	public Image SkipWindow;
@@ -168,11 +168,11 @@ public class QuestManager : MonoBehaviour {
 		death = false;
 		celebrate = false;
 		CutSceneCam.SetActive (false );
-		canvasScript              = FindObjectOfType(typeof(CanvasScript)) as CanvasScript;
-		questProgress             = FindObjectOfType(typeof(QuestProgress)) as QuestProgress;
+		canvasScript              = FindObjectOfType(typeof(QuestManager)) as QuestManager;
+		questProgress             = FindObjectOfType(typeof(QuestManager)) as QuestManager;
 		VehSuccess                = FindObjectOfType(typeof(VehicleSuccess)) as VehicleSuccess;
 		statusC                   = FindObjectOfType(typeof(StatusC)) as StatusC;
-		qp                        = FindObjectOfType(typeof(QuestProgress)) as QuestProgress;
+		qp                        = FindObjectOfType(typeof(QuestManager)) as QuestManager;
 		lastQuest                 = false;
 		playerClass               = FindObjectOfType(typeof(PlayerInputControllerC)) as PlayerInputControllerC;
 		gameOver.gameObject.SetActive(false);
@@ -605,6 +605,7 @@ public class QuestManager : MonoBehaviour {
 		// This result is used at the end: false means there is no quest for this id and the
 		// completion panel is shown.
 		bool answer = GetComponent<Quests>().setQuest(questId);
+		this.questId = questId;
 		disableEnemies ();
 		activatingEnemies (questId);
 		settingPositions (questId);
@@ -614,6 +615,7 @@ public class QuestManager : MonoBehaviour {
 			levelno = 0;
 			Bag.gameObject.SetActive (false);
 			celebration = true ;
+			StartCoroutine (waitForCutScene (4));
 		}
 	
 		if (questId == 1) {
@@ -773,7 +775,7 @@ public class QuestManager : MonoBehaviour {
 	* SET ARROW DIRECTION 
 	********************/
 	public void setArrowDirection(Transform pos){
-		this.arrow [gameplay.count].GetComponent<arrow> ().setTarget (pos);
+		this.arrow [gameplay.count].GetComponent<ArrowS> ().target = pos;
 	}
 	
 	/*********************
