@@ -88,6 +88,7 @@ public class FootBallHitPoint : MonoBehaviour {
 		// Shoot saves the bar value that BallKick later reads to choose between goal and miss.
 		ScrollValue = Scroll.GetComponent<Scrollbar>().value;
 		allowScroll=false;
+		VehicleForward=true;
 		MainCamVehiclePosition();
 		Vehicle.GetComponent<Rigidbody> ().isKinematic =false;
 		FootBall.GetComponent<BallKick>().OffObjects();

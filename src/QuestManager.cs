@@ -902,6 +902,7 @@ public class QuestManager : MonoBehaviour {
 		
 		ConsoliAds.Instance.ShowInterstitial (4);
 		PlayerPrefs.SetString ("Scene" , "MainScene");
+		Time.timeScale = 1;
 		Destroy (playerList[gameplay.count]);
 		Application.LoadLevel ("Loading");
 

@@ -49,6 +49,19 @@ namespace StandIn
 
         public static void Load(string scene) { pendingScene = scene; }
 
+        // The input of the coming frames.
+        public static void PressKey(KeyCode k) { Input.tapped.Add(k); }
+        public static void HoldKey(KeyCode k, bool down) { if (down) Input.held.Add(k); else Input.held.Remove(k); }
+        public static void Touch(Vector2 p, TouchPhase phase = TouchPhase.Began)
+        {
+            Input.nextTouches.Add(new UnityEngine.Touch { position = p, phase = phase });
+            Input.nextMouse = p;
+        }
+        public static void Mouse(Vector3 p, bool held) { Input.nextMouse = p; Input.mouseHeld = held; }
+
+        /// <summary>Any object of the scene by name, active or not.</summary>
+        public static GameObject Find(string name) { return objects.FirstOrDefault(g => g.name == name && !g.asset && !g.destroyed); }
+
         static void DoLoad(string scene)
         {
             pendingScene = null;
