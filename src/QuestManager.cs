@@ -909,6 +909,7 @@ public class QuestManager : MonoBehaviour {
 	}
 	public void Revive(){
 		playerList [gameplay.count].GetComponent<StatusC> ().Revive ();
+		Time.timeScale = 1;
 		gameOver.gameObject.SetActive (false);
 	}
 	public void showGameOver(){
