@@ -167,7 +167,7 @@ public class ChemistryLab : MonoBehaviour {
 		if (QuestionNumber <= TotalQuestionNumber && CorrectQuestion != RequiredCorrectAnswer)
 		{
 			NewFormula ();
-		} else {
+		} else if (CorrectQuestion != RequiredCorrectAnswer) {
 			 
 			Panel.gameObject.SetActive (false);
             GetComponent<QuestManager>().GameOver();

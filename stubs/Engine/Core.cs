@@ -28,7 +28,7 @@ namespace UnityEngine
         public override string ToString() { return name; }
 
         public static void Destroy(Object obj) { Destroy(obj, 0); }
-        public static void Destroy(Object obj, float t) { if (Alive(obj)) Host.destroyQueue.Add(new KeyValuePair<Object, float>(obj, Time.time + t)); }
+        public static void Destroy(Object obj, float t) { if (Alive(obj)) Host.destroyQueue.Add(new KeyValuePair<Object, double>(obj, Host.now + t)); }
         public static void DontDestroyOnLoad(Object obj)
         {
             if (!Alive(obj)) return;
@@ -245,7 +245,7 @@ namespace UnityEngine
     public class Coroutine : YieldInstruction
     {
         internal IEnumerator routine;
-        internal float wakeAt;
+        internal double wakeAt;
         internal int frame;
         internal Coroutine waitingFor;
         internal bool done;
@@ -275,7 +275,7 @@ namespace UnityEngine
         public void Invoke(string method, float time) { InvokeRepeating(method, time, -1); }
         public void InvokeRepeating(string method, float time, float repeatRate)
         {
-            invokes.Add(new Invocation { method = method, at = Time.time + time, rate = repeatRate });
+            invokes.Add(new Invocation { method = method, at = Host.now + time, rate = repeatRate });
         }
         public void CancelInvoke() { invokes.Clear(); }
     }
@@ -283,7 +283,7 @@ namespace UnityEngine
     internal class Invocation
     {
         public string method;
-        public float at, rate;
+        public double at, rate;
     }
 
     [AttributeUsage(AttributeTargets.Field)] public class HeaderAttribute : Attribute { public HeaderAttribute(string h) { } }

@@ -14,7 +14,8 @@ namespace StandIn
     {
         internal static List<GameObject> objects = new List<GameObject>();
         internal static HashSet<GameObject> kept = new HashSet<GameObject>();
-        internal static List<KeyValuePair<UnityEngine.Object, float>> destroyQueue = new List<KeyValuePair<UnityEngine.Object, float>>();
+        internal static List<KeyValuePair<UnityEngine.Object, double>> destroyQueue = new List<KeyValuePair<UnityEngine.Object, double>>();
+        internal static double now;
         internal static bool building, buildingAssets;
         internal static int frame;
         static string pendingScene;
@@ -34,7 +35,7 @@ namespace StandIn
             objects.Clear(); kept.Clear(); destroyQueue.Clear(); Log.Clear();
             Physics.Reset(); Input.Reset(); CFInput.held.Clear(); CFInput.before.Clear();
             PlayerPrefs.values.Clear();
-            Time.time = 0; Time.timeScale = 1; Time.deltaTime = 0;
+            now = 0; Time.time = 0; Time.timeScale = 1; Time.deltaTime = 0;
             UnityEngine.Random.source = new System.Random(seed);
             pendingScene = null; CurrentScene = null; Quit = false; frame = 0;
             ConsoliAds.Reset();
@@ -139,7 +140,7 @@ namespace StandIn
             catch (Exception ex) { c.done = true; b.coroutines.Remove(c); Report(ex); return; }
             object y = c.routine.Current;
             c.frame = frame;
-            c.wakeAt = y is WaitForSeconds w ? Time.time + w.seconds : Time.time;
+            c.wakeAt = y is WaitForSeconds w ? now + w.seconds : now;
             c.waitingFor = y as Coroutine;
         }
 
@@ -168,7 +169,8 @@ namespace StandIn
         {
             frame++;
             Time.deltaTime = FixedDelta * Time.timeScale;
-            Time.time += Time.deltaTime;
+            now += (double)FixedDelta * Time.timeScale;
+            Time.time = (float)now;
             Input.BeginFrame();
             CFInput.BeginFrame();
             List<MonoBehaviour> all = objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
@@ -186,10 +188,10 @@ namespace StandIn
             foreach (MonoBehaviour b in objects.SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList())
             {
                 foreach (Coroutine c in b.coroutines.ToList())
-                    if (!c.done && c.frame < frame && Time.time >= c.wakeAt - 1e-5f && (c.waitingFor == null || c.waitingFor.done))
+                    if (!c.done && c.frame < frame && now >= c.wakeAt - 1e-6 && (c.waitingFor == null || c.waitingFor.done))
                         Advance(b, c);
                 foreach (Invocation i in b.invokes.ToList())
-                    if (Time.time >= i.at - 1e-5f && !b.destroyed)
+                    if (now >= i.at - 1e-6 && !b.destroyed)
                     {
                         if (i.rate > 0) i.at += i.rate; else b.invokes.Remove(i);
                         if (!Call(b, i.method))
@@ -197,7 +199,7 @@ namespace StandIn
                     }
             }
             foreach (var d in destroyQueue.ToList())
-                if (Time.time >= d.Value - 1e-5f)
+                if (now >= d.Value - 1e-6)
                 {
                     destroyQueue.Remove(d);
                     if (d.Key is GameObject g) Kill(g);
