@@ -60,6 +60,8 @@ namespace StandIn
         }
         public static void Mouse(Vector3 p, bool held) { Input.nextMouse = p; Input.mouseHeld = held; }
 
+        public static IEnumerable<GameObject> Objects { get { return objects.Where(g => !g.asset && !g.destroyed); } }
+
         /// <summary>Any object of the scene by name, active or not.</summary>
         public static GameObject Find(string name) { return objects.FirstOrDefault(g => g.name == name && !g.asset && !g.destroyed); }
 
