@@ -7,11 +7,8 @@ public class ClassLevelTests : GameTest
 {
     QuestManager Level(int n, float intro)
     {
-        PlayerPrefs.SetInt("Tutorial", 0);
-        Host.Start("Class Selection");
-        Wait(0.05f);
-        Do("click ClassSelection.PlayLevel " + n);
-        Wait(intro + 0.2f);
+        Play(n);
+        Wait(intro + 0.1f);
         Assert.True(Active("InfoBox"));
         Do("click QuestManager.Startok");
         return Get<QuestManager>();

@@ -7,11 +7,8 @@ public class FootballTests : GameTest
 {
     FootBallHitPoint Pitch()
     {
-        PlayerPrefs.SetInt("Tutorial", 0);
-        Host.Start("Class Selection");
-        Wait(0.05f);
-        Do("click ClassSelection.PlayLevel 1");
-        Wait(0.2f);
+        Play(1);
+        Wait(0.1f);
         return Get<FootBallHitPoint>();
     }
 
@@ -121,12 +118,7 @@ public class FootballTests : GameTest
     [Fact]
     public void LevelTenSpawnsOneEnemyPerRequest()
     {
-        PlayerPrefs.SetInt("Tutorial", 0);
-        Host.Start("Class Selection");
-        Wait(0.05f);
-        Do("click ClassSelection.PlayLevel 10");
-        Wait(0.2f);
-        QuestManager qm = Get<QuestManager>();
+        QuestManager qm = Play(10);
         Assert.Equal(10, qm.levelno);
         int Enemies() { return System.Linq.Enumerable.Count(Host.Objects, g => g.name.StartsWith("Enemy") && g.name.EndsWith("(Clone)")); }
         Assert.Equal(0, Enemies());

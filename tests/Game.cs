@@ -24,6 +24,17 @@ public abstract class GameTest
     }
 
     protected static void Wait(float seconds) { Host.Run(seconds); }
+
+    /// <summary>From Class Selection (tutorial done) into the main scene at that level.</summary>
+    protected static QuestManager Play(int level)
+    {
+        PlayerPrefs.SetInt("Tutorial", 0);
+        Host.Start("Class Selection");
+        Wait(0.05f);
+        Do("click ClassSelection.PlayLevel " + level);
+        Wait(0.1f);
+        return Object.FindObjectOfType<QuestManager>();
+    }
     protected static void Do(string command) { Program.Command(command); }
     protected static GameObject Find(string name) { return Host.Find(name); }
     protected static bool Active(string name) { return Find(name).activeInHierarchy; }

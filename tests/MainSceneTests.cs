@@ -5,21 +5,11 @@ using Xunit;
 
 public class MainSceneTests : GameTest
 {
-    QuestManager Level(int n)
-    {
-        PlayerPrefs.SetInt("Tutorial", 0);
-        Host.Start("Class Selection");
-        Wait(0.05f);
-        Do("click ClassSelection.PlayLevel " + n);
-        Wait(0.1f);
-        return Get<QuestManager>();
-    }
-
     [Fact]
     public void WinningALevelScoresUnlocksAndReturnsToClassSelection()
     {
         PlayerPrefs.SetInt("TotalScore", 100);
-        QuestManager qm = Level(3);
+        QuestManager qm = Play(3);
         Assert.True(Active("Success"));
         Assert.Equal("1", Text("SuccessCount"));
         Assert.False(Active("Door"));
@@ -50,7 +40,7 @@ public class MainSceneTests : GameTest
     [Fact]
     public void LevelsTwoAndTenEndInTheRateBox()
     {
-        QuestManager qm = Level(2);
+        QuestManager qm = Play(2);
         qm.targetKilled(new GameObject("Success"));
         Wait(4.1f);
         Assert.True(Active("RateBox"));
@@ -64,7 +54,7 @@ public class MainSceneTests : GameTest
     [Fact]
     public void PastTheLastQuestTheGameIsCompleted()
     {
-        Level(11);
+        Play(11);
         Assert.Equal("Game Completed !", Text("GameOverPanelText"));
         Assert.Equal("GameOver_Open", Find("GameOverPanel").GetComponent<Animation>().playing);
         Wait(3.1f);
@@ -74,7 +64,7 @@ public class MainSceneTests : GameTest
     [Fact]
     public void GameOverShowsThePanelThenTheSkipWindow()
     {
-        QuestManager qm = Level(1);
+        QuestManager qm = Play(1);
         Wait(4.1f);
         Do("click QuestManager.Startok");
         qm.GameOver();
@@ -104,7 +94,7 @@ public class MainSceneTests : GameTest
     [Fact]
     public void RestartLoadsTheLevelAgainAtFullSpeed()
     {
-        QuestManager qm = Level(5);
+        QuestManager qm = Play(5);
         qm.showGameOver();
         Do("click QuestManager.Restart");
         Assert.Equal("MainScene", PlayerPrefs.GetString("Scene"));
@@ -118,7 +108,7 @@ public class MainSceneTests : GameTest
     [Fact]
     public void TimerShowsMinutesAndSeconds()
     {
-        QuestManager qm = Level(1);
+        QuestManager qm = Play(1);
         Assert.Equal("02:00", Text("Timer"));
         qm.UpdateLevelTimer(65.2f);
         Assert.Equal("01:05", Text("Timer"));
@@ -129,7 +119,7 @@ public class MainSceneTests : GameTest
     [Fact]
     public void PauseFreezesTimeAndInfoShowsTheStatement()
     {
-        Level(1);
+        Play(1);
         Wait(4.1f);
         Do("click QuestManager.Startok");
         Wait(8.1f);
@@ -161,7 +151,7 @@ public class MainSceneTests : GameTest
     [Fact]
     public void LevelZeroWalksTheHeroThroughTheDoor()
     {
-        QuestManager qm = Level(0);
+        QuestManager qm = Play(0);
         Assert.Equal("1", Text("DoorCount"));
         Assert.True(Active("CutSceneCam"));
         Wait(4f);
@@ -200,7 +190,7 @@ public class MainSceneTests : GameTest
 
     void StartQuiz(int level)
     {
-        Level(level);
+        Play(level);
         Wait(4.1f);
         Do("click QuestManager.Startok");
         Wait(8.1f);
