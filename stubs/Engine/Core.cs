@@ -233,7 +233,6 @@ namespace UnityEngine
     {
         internal bool enabledFlag = true;
         public bool enabled { get { return enabledFlag; } set { enabledFlag = value; } }
-        public bool isActiveAndEnabled { get { return enabledFlag && go.activeInHierarchy; } }
     }
 
     public class YieldInstruction { }
@@ -277,7 +276,6 @@ namespace UnityEngine
         {
             invokes.Add(new Invocation { method = method, at = Host.now + time, rate = repeatRate });
         }
-        public void CancelInvoke() { invokes.Clear(); }
     }
 
     internal class Invocation

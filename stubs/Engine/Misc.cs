@@ -17,7 +17,6 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) { Host.Print(message == null ? "Null" : message.ToString()); }
-        public static void LogWarning(object message) { Log(message); }
         public static void LogError(object message) { Host.Print("Error: " + message); }
     }
 
@@ -48,10 +47,7 @@ namespace UnityEngine
         public static Touch GetTouch(int i) { return touches[i]; }
         public static bool GetKey(KeyCode k) { return keys.Contains(k); }
         public static bool GetKeyDown(KeyCode k) { return keys.Contains(k) && !before.Contains(k); }
-        public static bool GetKeyUp(KeyCode k) { return !keys.Contains(k) && before.Contains(k); }
-        public static bool GetMouseButton(int b) { return b == 0 && mouse; }
         public static bool GetMouseButtonDown(int b) { return b == 0 && mouse && !mouseBefore; }
-        public static bool GetMouseButtonUp(int b) { return b == 0 && !mouse && mouseBefore; }
 
         internal static void Reset()
         {
@@ -217,10 +213,7 @@ namespace UnityEngine
 
 namespace UnityEngine.SceneManagement
 {
-    public static class SceneManager
-    {
-        public static void LoadScene(string name) { Application.LoadLevel(name); }
-    }
+    public static class SceneManager { }
 }
 
 namespace UnityEngine.AI

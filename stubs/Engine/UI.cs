@@ -8,7 +8,6 @@ namespace UnityEngine
     {
         public float alpha = 1;
         public void SetAlpha(float a) { alpha = a; }
-        public float GetAlpha() { return alpha; }
     }
 }
 
