@@ -231,8 +231,7 @@ namespace UnityEngine
 
     public class Behaviour : Component
     {
-        internal bool enabledFlag = true;
-        public bool enabled { get { return enabledFlag; } set { enabledFlag = value; } }
+        public bool enabled = true;
     }
 
     public class YieldInstruction { }
