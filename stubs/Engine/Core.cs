@@ -90,16 +90,11 @@ namespace UnityEngine
         public void SetActive(bool value)
         {
             if (destroyed || active == value) return;
-            List<MonoBehaviour> before = Host.Behaviours(this).Where(b => b.gameObject.activeInHierarchy).ToList();
+            if (!value)
+                foreach (MonoBehaviour b in Host.Behaviours(this).Where(b => b.gameObject.activeInHierarchy).ToList()) b.StopAllCoroutines();
             active = value;
-            if (value)
-            {
-                if (!Host.building) foreach (MonoBehaviour b in Host.Behaviours(this)) Host.Wake(b);
-            }
-            else
-            {
-                foreach (MonoBehaviour b in before) b.StopAllCoroutines();
-            }
+            if (value && !Host.building)
+                foreach (MonoBehaviour b in Host.Behaviours(this)) Host.Wake(b);
         }
         public bool CompareTag(string t) { return tag == t; }
         public T AddComponent<T>() where T : Component { return AddComponent(typeof(T)) as T; }

@@ -112,10 +112,8 @@ namespace UnityEngine
 
         List<Collider> Blocking(Vector3 at)
         {
-            Vector3 keep = transform.position;
-            transform.position = at;
             Bounds b = bounds;
-            transform.position = keep;
+            b.center += at - transform.position;
             return Physics.Colliders().Where(c => !c.isTrigger && c.gameObject != gameObject && b.Intersects(c.bounds)).ToList();
         }
     }
