@@ -73,7 +73,7 @@ public static class MainScene
         for (int i = 0; i < icons.Length; i++)
         {
             qm.animals[i] = O(icons[i], qm.panel.gameObject, 90, 0, 0, active: false);
-            T(icons[i] + "Count", qm.animals[i]);
+            qm.animals[i].AddComponent<Text>();
         }
         qm.ButtonSound = new AudioClip("Button");
         qm.successSound = new AudioClip("Success");

@@ -48,7 +48,7 @@ public class ClassLevelTests : GameTest
         Do("tap Water");
         Wait(1.1f);
         Assert.True(Active("SmokeRed"));
-        Assert.Equal("0", Text("SuccessCount"));
+        Assert.Equal("0", Text("Success"));
     }
 
     [Fact]
@@ -82,7 +82,7 @@ public class ClassLevelTests : GameTest
         Do("tap Sodium");
         Wait(2.1f);
         Assert.True(Active("Fire"));
-        Assert.Equal("0", Text("SuccessCount"));
+        Assert.Equal("0", Text("Success"));
     }
 
     [Fact]
@@ -119,7 +119,7 @@ public class ClassLevelTests : GameTest
         Do("click ChemistryLab.Checkanswer " + lab.Formula[lab.value].CorrectElemt1.name);
         Do("click ChemistryLab.Checkanswer " + lab.Formula[lab.value].CorrectElemt2.name);
         Wait(7.1f);
-        Assert.Equal("0", Text("SuccessCount"));
+        Assert.Equal("0", Text("Success"));
         Assert.False(Active("FormulaPanel"));
         Wait(4.2f);
         Assert.False(Active("GameOver"));
@@ -169,7 +169,7 @@ public class ClassLevelTests : GameTest
         Press(true);
         Assert.False(ex.TimeStart);
         Wait(1.1f);
-        Assert.Equal("0", Text("SuccessCount"));
+        Assert.Equal("0", Text("Success"));
         Assert.True(Find("HeroModel").GetComponent<Animator>().GetBool("Win"));
     }
 
@@ -222,7 +222,7 @@ public class ClassLevelTests : GameTest
         Assert.Equal("4", Text("GoalsLeft"));
         for (int i = 0; i < 4; i++) Throw(0.5f);
         Assert.Equal("0", Text("GoalsLeft"));
-        Assert.Equal("0", Text("SuccessCount"));
+        Assert.Equal("0", Text("Success"));
     }
 
     [Fact]
@@ -248,7 +248,7 @@ public class ClassLevelTests : GameTest
         Do("click Running.Left");
         Wait(1f);
         Assert.Equal(0, Find("Racer").transform.position.z, 2);
-        for (int i = 0; i < 60 && !Get<QuestManager>().death && Text("SuccessCount") == "1"; i++)
+        for (int i = 0; i < 60 && !Get<QuestManager>().death && Text("Success") == "1"; i++)
         {
             Do("click Running." + (i % 2 == 0 ? "Right" : "Left"));
             Wait(tapEvery);
@@ -259,7 +259,7 @@ public class ClassLevelTests : GameTest
     public void RaceWonByAlternatingTaps()
     {
         Race(0.5f);
-        Assert.Equal("0", Text("SuccessCount"));
+        Assert.Equal("0", Text("Success"));
         Assert.Equal(Find("Racer"), Find("Racer").GetComponent<Running>().Positions[0]);
     }
 
@@ -267,7 +267,7 @@ public class ClassLevelTests : GameTest
     public void RaceLostWhenTheKidsFinishFirst()
     {
         Race(3f);
-        Assert.Equal("1", Text("SuccessCount"));
+        Assert.Equal("1", Text("Success"));
         Assert.Equal(5, Find("Racer").GetComponent<Running>().Positions.Count);
         Wait(3.1f);
         Assert.True(Active("GameOver"));

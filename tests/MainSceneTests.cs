@@ -11,7 +11,7 @@ public class MainSceneTests : GameTest
         PlayerPrefs.SetInt("TotalScore", 100);
         QuestManager qm = Play(3);
         Assert.True(Active("Success"));
-        Assert.Equal("1", Text("SuccessCount"));
+        Assert.Equal("1", Text("Success"));
         Assert.False(Active("Door"));
         Assert.Equal(3, qm.getQuestID());
         Wait(4f);
@@ -23,7 +23,7 @@ public class MainSceneTests : GameTest
         Assert.Equal("Welcome to the Math Class", Text("NotifyText"));
 
         qm.targetKilled(new GameObject("Success"));
-        Assert.Equal("0", Text("SuccessCount"));
+        Assert.Equal("0", Text("Success"));
         Wait(3.9f);
         Assert.False(Active("SuccessBox"));
         Wait(0.2f);
@@ -152,7 +152,7 @@ public class MainSceneTests : GameTest
     public void LevelZeroWalksTheHeroThroughTheDoor()
     {
         QuestManager qm = Play(0);
-        Assert.Equal("1", Text("DoorCount"));
+        Assert.Equal("1", Text("Door"));
         Assert.True(Active("CutSceneCam"));
         Wait(4f);
         Assert.False(Active("CutSceneCam"));
@@ -169,7 +169,7 @@ public class MainSceneTests : GameTest
         Assert.Equal(new Vector3(0, 0, 20), Find("Hero").transform.position);
         Do("tap MainDoor");
         Wait(3f);
-        Assert.Equal("0", Text("DoorCount"));
+        Assert.Equal("0", Text("Door"));
         Wait(4.1f);
         Assert.True(Active("SuccessBox"));
     }
@@ -219,7 +219,7 @@ public class MainSceneTests : GameTest
         }
         Assert.Equal("4", Text("CorrectAnswers"));
         Assert.False(Active("MultipleChoicePanel"));
-        Assert.Equal("0", Text("SuccessCount"));
+        Assert.Equal("0", Text("Success"));
     }
 
     [Fact]

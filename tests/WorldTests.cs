@@ -101,7 +101,7 @@ public class WorldTests : GameTest
         Assert.True(Logged("Parking reached the destination"));
         body.constraints = RigidbodyConstraints.None;
         Move(car, 80, 1, -30);
-        Assert.Equal("0", Text("ParkingCount"));
+        Assert.Equal("0", Text("Parking"));
         Assert.False(Find("ParkingSpot"));
         Assert.Equal(RigidbodyConstraints.None, body.constraints);
         Wait(0.3f);
@@ -248,7 +248,7 @@ public class WorldTests : GameTest
 
         Move(walker, 80, 0, -30);
         Assert.False(target);
-        Assert.Equal("2", Text("TargetCount"));
+        Assert.Equal("2", Text("Target"));
 
         Move(walker, 100, 0, -30);
         Assert.False(qm.death);

@@ -117,7 +117,7 @@ namespace UnityEngine
             Component c = GetComponent(typeof(T));
             if (c) return (T)(object)c;
             foreach (Transform child in transform.children)
-                if (child.gameObject.active)
+                if (child.gameObject.activeInHierarchy)
                 {
                     T found = child.gameObject.GetComponentInChildren<T>();
                     if (found != null) return found;
