@@ -75,7 +75,7 @@ public class NewHealthBarC : MonoBehaviour
     private void Update()
     {
         // Assumes getTime runs from 0 to 100. Image.fillAmount clamps results to the range 0 to 1.
-        this.power.fillAmount = (float)((double)this.player.GetComponent<QuestManager>().getTime() / 100.0);
+        this.power.fillAmount = (float)((double)(FindObjectOfType(typeof(QuestManager)) as QuestManager).getTime() / 100.0);
         // Divides by a fixed 200, not maxHp, so health 100 fills the bar halfway whatever the
         // maximum.
         this.healthChange = (double)this.player.GetComponent<StatusC>().health / 200.0;

@@ -143,9 +143,7 @@ public class playerTransform : MonoBehaviour {
         Horse.gameObject.SetActive(true);
 
         flyingbutton.gameObject.SetActive(true);
-        // On the horse PlayerOnTank is false, yet zones 7 and 8 are shown here. Update will switch
-        // the layout back to 0, 1 and 6 on the next frame.
-        PlayerOnTank = false;
+        PlayerOnTank = true;
         allcontrols = true;
 
         Hero.GetComponent<AttackTriggerC>().mainModel = Horse;
@@ -187,9 +185,7 @@ public class playerTransform : MonoBehaviour {
         Hero.GetComponent<PlayerMecanimAnimationC>().animator = cowboyanim;
 
         flyingbutton.gameObject.SetActive(false);
-        // PlayerOnTank true makes Update show zones 7 and 8, overriding the 0, 1 and 6 layout set
-        // just below.
-        PlayerOnTank = true;
+        PlayerOnTank = false;
         allcontrols = true;
         playercfpp.GetComponent<TouchController>().touchZones[0].Show(true);
         playercfpp.GetComponent<TouchController>().touchZones[1].Show(true);

@@ -422,7 +422,8 @@ public class HeroTests : HeroTest
         Assert.Equal("HorseAnimator", hero.GetComponent<PlayerMecanimAnimationC>().animator.name);
         Assert.True(Active("Horse") && Active("Joystick") && Active("FlyButton"));
         Assert.False(Active("Cowboy") || Active("HorseIn"));
-        Assert.True(zones.touchZones[0].visible && zones.touchZones[6].visible);
+        Assert.True(zones.touchZones[7].visible && zones.touchZones[8].visible);
+        Assert.False(zones.touchZones[0].visible || zones.touchZones[1].visible || zones.touchZones[6].visible);
 
         Press("Fire4");
         Assert.True(Active("Cowboy") && Active("HorseOut"));
@@ -431,8 +432,8 @@ public class HeroTests : HeroTest
         Assert.Equal("CowBoyModel0", trigger.mainModel.name);
         Assert.Equal("CowboyAnimator", hero.GetComponent<PlayerMecanimAnimationC>().animator.name);
         Assert.False(Active("FlyButton") || Active("HorseOut"));
-        Assert.True(zones.touchZones[7].visible && zones.touchZones[8].visible);
-        Assert.False(zones.touchZones[0].visible);
+        Assert.True(zones.touchZones[0].visible && zones.touchZones[1].visible && zones.touchZones[6].visible);
+        Assert.False(zones.touchZones[7].visible || zones.touchZones[8].visible);
     }
 
     [Fact]

@@ -261,21 +261,17 @@ public class WorldTests : GameTest
     [Fact]
     public void HudBarsFollowThePlayerAndPotionsHeal()
     {
-        Host.Scenes["Test"] = () =>
-        {
-            GameObject player = Walker("Player");
-            player.AddComponent<StatusC>().maxHealth = 200;
-            player.AddComponent<PlayerInputControllerC>().stamina = 25;
-            player.AddComponent<QuestManager>().enabled = false;
-            NewHealthBarC bar = player.AddComponent<NewHealthBarC>();
-            bar.health = I("Health", null);
-            bar.power = I("Power", null);
-            bar.stamina = I("Stamina", null);
-            Box("PotionC", null, 10, 1, -30, null, true);
-        };
-        Host.Start("Test");
-        GameObject p = Find("Player");
+        MainLevel(1);
+        GameObject p = Find("Hero");
         StatusC s = p.GetComponent<StatusC>();
+        s.maxHealth = 200;
+        p.AddComponent<PlayerInputControllerC>().stamina = 25;
+        NewHealthBarC bar = p.AddComponent<NewHealthBarC>();
+        bar.health = I("Health", null);
+        bar.power = I("Power", null);
+        bar.stamina = I("Stamina", null);
+        Box("PotionC", null, 10, 1, -30, null, true);
+        Move(p, 0, 0, -30);
         s.health = 100;
         Wait(0.1f);
         Assert.Equal(0.5f, Find("Health").GetComponent<Image>().fillAmount);
