@@ -131,6 +131,7 @@ public class BallKick : MonoBehaviour {
 		questM.GetComponent<FootBallHitPoint>().ScrollValue=0;
 		GoalDone=false;
 		GetComponent<SphereCollider>().enabled=true;
+		OnObjects();
 		// gameplay.count chooses which child of the vehicle to show again; these indices must
 		// match the ones hidden in OnTriggerEnter.
 		if(gameplay.count==0){
@@ -156,6 +157,11 @@ public class BallKick : MonoBehaviour {
 	}
 
 	public void OnObjects(){
+		for(int a=0;a<KickButton.Length;a++){
+			KickButton[a].gameObject.SetActive(true);
+		}
+		Aim.GetComponent<Canvas>().enabled=true;
+		Arrow.gameObject.SetActive(true);
 	}
 
 	void OnCollisionEnter(Collision other){

@@ -251,6 +251,7 @@ public class QuestManager : MonoBehaviour {
 
 			KeepTimming = false;
 			Timeleft = 0;
+			timeDeath = true;
 			GameOver ();
 		}
 
@@ -442,6 +443,7 @@ public class QuestManager : MonoBehaviour {
 	 *********************/
 	private IEnumerator QuestSuccessRoutine(){
 		if (celebration) {			
+			celebrate = true;
 			yield return new WaitForSeconds (2.0f);	
 			if((successSound) != null)
 				GetComponent<AudioSource>().PlayOneShot(successSound,0.8f);

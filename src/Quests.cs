@@ -32,13 +32,13 @@ public class Quests : MonoBehaviour {
 		new string[] { "Success" },
 		new string[] { "Success" },
 		new string[] { "Success" },
-		new string[] { "Parking" },
+		new string[] { "SuccessDestination", "Parking" },
 		new string[] { "Target" }
 	};
 
 	private int[][] amounts = new int[][] {
 		new int[] { 1 }, new int[] { 1 }, new int[] { 1 }, new int[] { 1 }, new int[] { 1 }, new int[] { 1 },
-		new int[] { 1 }, new int[] { 1 }, new int[] { 1 }, new int[] { 1 }, new int[] { 3 }
+		new int[] { 1 }, new int[] { 1 }, new int[] { 1 }, new int[] { 1, 1 }, new int[] { 3 }
 	};
 
 	/// <summary>

@@ -30,6 +30,7 @@ public static class MainScene
         ChemistryLab formulas = gm.AddComponent<ChemistryLab>();
         gm.AddComponent<PlayerTriggerEvents>();
         RespawnEnemy respawn = gm.AddComponent<RespawnEnemy>();
+        qm.count = true;
         FootBallHitPoint football = gm.AddComponent<FootBallHitPoint>();
 
         // The HUD.
@@ -68,7 +69,7 @@ public static class MainScene
         qm.LevelSelectionPanel = O("LevelSelectionPanel", canvas, active: false);
         qm.MultipleChoicePanel = O("MultipleChoicePanel", canvas, active: false);
         qm.panel = I("TargetsPanel", canvas);
-        string[] icons = { "Door", "Success", "Parking", "Target" };
+        string[] icons = { "Door", "Success", "SuccessDestination", "Parking", "Target" };
         qm.animals = new GameObject[icons.Length];
         for (int i = 0; i < icons.Length; i++)
         {
@@ -325,6 +326,8 @@ public static class MainScene
         kick.FalsePoint = kick.FalsePointRight;
         GameObject goal = Box("Goal", pitch, 295, 4, 20, "Goal", true);
         goal.transform.localScale = new Vector3(8, 6, 8);
+        // The net at the back of the goal: a scored ball stops against it, as against the keeper.
+        Box("GoalNet", pitch, 295, 4, 23.5f, "Enemy").transform.localScale = new Vector3(8, 6, 3);
         GameObject keeper = Box("GoalKeeper", pitch, 305, 3, 16, "Enemy");
         keeper.transform.localScale = new Vector3(1, 3, 3);
         Anim(keeper);

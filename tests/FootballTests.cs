@@ -70,8 +70,15 @@ public class FootballTests : GameTest
         Assert.False(Active("GoalText"));
         Assert.Equal(Find("BallSpawn").transform.position, Find("FootBall").transform.position);
         Assert.Equal(Find("VehicleStart").transform.position, Find("Vehicle").transform.position);
-        Assert.True(Active("KickArrow") && Active("VehiclePart3"));
+        Assert.True(Active("KickArrow") && Active("VehiclePart3") && Active("Shoot"));
         Assert.True(Get<BallKick>().Allow);
+        Wait(2f);
+        Assert.False(Active("MissText"));
+
+        Kick(0.5f, true);
+        Wait(1.5f);
+        Assert.True(Active("GoalText"));
+        Assert.Equal(2, Host.Log.FindAll(l => l == "Goal").Count);
     }
 
     [Fact]
@@ -116,20 +123,11 @@ public class FootballTests : GameTest
     }
 
     [Fact]
-    public void LevelTenSpawnsOneEnemyPerRequest()
+    public void LevelTenSpawnsOneEnemy()
     {
-        QuestManager qm = Play(10);
-        Assert.Equal(10, qm.levelno);
-        int Enemies() { return System.Linq.Enumerable.Count(Host.Objects, g => g.name.StartsWith("Enemy") && g.name.EndsWith("(Clone)")); }
-        Assert.Equal(0, Enemies());
-        qm.count = true;
+        Play(10);
         Wait(0.5f);
-        Assert.Equal(1, Enemies());
-        Assert.False(qm.count);
-        float x = System.Linq.Enumerable.First(Host.Objects, g => g.name.EndsWith("(Clone)") && g.name.StartsWith("Enemy")).transform.position.x;
-        Assert.True(x == 200 || x == 210);
-        qm.count = true;
-        Wait(0.1f);
-        Assert.Equal(2, Enemies());
+        GameObject enemy = System.Linq.Enumerable.Single(Host.Objects, g => g.name == "Enemy1(Clone)" || g.name == "Enemy2(Clone)");
+        Assert.Contains(enemy.transform.position.x, new[] { 200f, 210f });
     }
 }

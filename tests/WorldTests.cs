@@ -99,6 +99,10 @@ public class WorldTests : GameTest
         Assert.False(destination.activeSelf);
         Assert.Equal(RigidbodyConstraints.FreezeAll, body.constraints);
         Assert.True(Logged("Parking reached the destination"));
+        Assert.Equal("0", Text("SuccessDestination"));
+        Assert.Equal("1", Text("Parking"));
+        Wait(4.1f);
+        Assert.False(Active("SuccessBox"));
         body.constraints = RigidbodyConstraints.None;
         Move(car, 80, 1, -30);
         Assert.Equal("0", Text("Parking"));
@@ -157,8 +161,7 @@ public class WorldTests : GameTest
         Assert.True(Find("Car").GetComponent<playerparking>().use2);
     }
 
-    [Fact]
-    public void CelebrationCirclesTheRotCamAndWheelsTurn()
+    GameObject Podium()
     {
         MainLevel(9);
         GameObject car = O("Podium", null, 0, 0, -40);
@@ -173,13 +176,34 @@ public class WorldTests : GameTest
         Wait(0.1f);
         Assert.False(rot.activeSelf);
         Assert.True(Active("Main Camera"));
-        qm.celebrate = true;
+        return rot;
+    }
+
+    static double Angle(GameObject rot) { return System.Math.Atan2(-rot.transform.position.z, rot.transform.position.x) * 180 / System.Math.PI; }
+
+    [Fact]
+    public void CelebrationCirclesTheRotCamAndWheelsTurn()
+    {
+        GameObject rot = Podium();
+        qm.reached("SuccessDestination");
+        qm.reached("Parking");
         Wait(0.9f);
         Assert.True(rot.activeSelf);
         Assert.False(Find("Main Camera").activeSelf);
-        double angle = System.Math.Atan2(-rot.transform.position.z, rot.transform.position.x) * 180 / System.Math.PI;
-        Assert.InRange(angle, 40, 50);
+        Assert.InRange(Angle(rot), 40, 50);
         Assert.InRange(Find("Wheel").transform.rotation.eulerAngles.y, 38, 42);
+    }
+
+    [Fact]
+    public void TimeOutCirclesTheRotCamFaster()
+    {
+        GameObject rot = Podium();
+        qm.KeepTimming = true;
+        Wait(120.5f);
+        Assert.True(qm.death);
+        Assert.False(rot.activeSelf);
+        Assert.True(Active("Main Camera"));
+        Assert.InRange(Angle(rot), 40, 60);
     }
 
     [Fact]

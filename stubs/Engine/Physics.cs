@@ -149,7 +149,7 @@ namespace UnityEngine
 
         internal void Integrate(float dt)
         {
-            if (isKinematic) { force = Vector3.zero; return; }
+            if (isKinematic) { force = velocity = Vector3.zero; return; }
             velocity += force / mass * dt;
             force = Vector3.zero;
             if (useGravity) velocity += Physics.gravity * dt;
