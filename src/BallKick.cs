@@ -118,8 +118,7 @@ public class BallKick : MonoBehaviour {
 		questM.GetComponent<FootBallHitPoint>().MainCameKickBallPosition();
 		rb.mass=0.5f;
 		GetComponent<TrailRenderer>().enabled=true;
-		Arrow.gameObject.SetActive(true);
-		Aim.GetComponent<Canvas>().enabled=true;
+		OnObjects();
 		questM.GetComponent<FootBallHitPoint>().Vehicle.transform.position=questM.GetComponent<FootBallHitPoint>().VehicleStartPosition.transform.position;
 		questM.GetComponent<FootBallHitPoint>().Vehicle.transform.rotation=questM.GetComponent<FootBallHitPoint>().VehicleStartPosition.transform.rotation;
 		GetComponent<BoxCollider>().enabled=true;
@@ -131,7 +130,6 @@ public class BallKick : MonoBehaviour {
 		questM.GetComponent<FootBallHitPoint>().ScrollValue=0;
 		GoalDone=false;
 		GetComponent<SphereCollider>().enabled=true;
-		OnObjects();
 		// gameplay.count chooses which child of the vehicle to show again; these indices must
 		// match the ones hidden in OnTriggerEnter.
 		if(gameplay.count==0){
