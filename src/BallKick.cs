@@ -187,7 +187,7 @@ public class BallKick : MonoBehaviour {
 				GetComponent<AudioSource>().PlayOneShot(OppsSound);
 			}
 		}
-		if(GoalDone){
+		if(GoalDone && !GoalText.gameObject.activeSelf){
 			MissText.gameObject.SetActive(false);
 			GoalText.gameObject.SetActive(true);
 			if(GoalSound){

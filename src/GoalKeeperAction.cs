@@ -30,7 +30,7 @@ public class GoalKeeperAction : MonoBehaviour {
 		if(right==false && Football.GetComponent<BallKick>().Allow==true){
 			transform.position-=new Vector3(0.1f,0,0);
 		}
-		if(Football.GetComponent<BallKick>().bKicked){
+		if(Football.GetComponent<BallKick>().bKicked && Allow){
 			FootballerAction();
 		}
 		

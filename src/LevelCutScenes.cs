@@ -396,9 +396,7 @@ public class LevelCutScenes : MonoBehaviour
         GetComponent<QuestManager>().NotifyText.text = "Press the Buttons To Exercise";
         GetComponent<QuestManager>().NotifyPanelOff();
         yield return new WaitForSeconds(2f);
-        // This re-enables the teacher canvas, unlike the dance scene, so the teacher stays up
-        // while the routine starts.
-        TeacherLevel6Canvas.gameObject.SetActive(true);
+        TeacherLevel6Canvas.gameObject.SetActive(false);
         HeroCanvas.gameObject.SetActive(false);
         GetComponent<QuestManager>().MainCam.GetComponent<VehicleCamera>().Switch = 3;
         yield return new WaitForSeconds(2f);

@@ -235,7 +235,7 @@ public class MultipleChoice : MonoBehaviour
             StartCoroutine(Failed());
         }
         //Another Question
-        if (NumberofQuestions < MaxTryNumber)
+        if (NumberofQuestions < MaxTryNumber && CorrectAnswer != CorrectAnswerToSuccess)
         {
             StartCoroutine(NextQuestion());
         }

@@ -25,8 +25,8 @@ public class PlayeraddForce : MonoBehaviour
         {
             print("Pick Up");
             other.gameObject.GetComponent<Rigidbody>().useGravity=true;
-            other.gameObject.GetComponent<Rigidbody>().AddForce(transform.forward * 20, ForceMode.Impulse);
             other.gameObject.GetComponent<Rigidbody>().isKinematic = false;
+            other.gameObject.GetComponent<Rigidbody>().AddForce(transform.forward * 20, ForceMode.Impulse);
 
 
             Destroy(other.gameObject, 10f);

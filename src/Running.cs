@@ -61,6 +61,7 @@ public class Running : MonoBehaviour
         if(other.gameObject.tag== "FinalNextPoint")
         {
             Positions.Add(gameObject);
+            AllowRun = false;
             Anim.SetBool("run", false);
             LeftButton.gameObject.SetActive(false);
             RightButton.gameObject.SetActive(false);

@@ -50,14 +50,12 @@ public class ShootWater : MonoBehaviour
     {
         if (powerAnim && anim)
             anim.Play(powerAnim.name);
+        controls.GetComponent<EasyJoystick>().speed = new Vector2(0, 0);
 
         yield return new WaitForSeconds(2f);
 
         str = GetComponent<StatusC>().addAtk;
         matk = GetComponent<StatusC>().addMatk;
-        // Joystick speed is 0 only between these two lines, in the same frame, so movement is not
-        // stopped for any real time.
-        controls.GetComponent<EasyJoystick>().speed = new Vector2(0, 0);
         if (FireSound) GetComponent<AudioSource>().PlayOneShot(FireSound);
         print("Water");
 

@@ -38,12 +38,12 @@ public class Shrink : MonoBehaviour {
     {
         // Pressing J matches both conditions, so SizeLow and SizeNormal start together and the
         // last one to finish sets the final scale.
-        if (CFInput.GetButton ("Fire10") ||Input.GetKeyDown (KeyCode.J))
+        if (CFInput.GetButtonDown ("Fire10") ||Input.GetKeyDown (KeyCode.J))
         {
             StartCoroutine(SizeLow());
         }
 
-        if (CFInput.GetButton("Fire11") || Input.GetKeyDown(KeyCode.J))
+        if (CFInput.GetButtonDown("Fire11") || Input.GetKeyDown(KeyCode.J))
         {
             StartCoroutine(SizeNormal());
         }

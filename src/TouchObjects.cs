@@ -47,8 +47,8 @@ public class TouchObjects : MonoBehaviour {
 					}
 				}
 				// The counter only grows on taps of the object named MainDoor, so the hero starts
-				// running on the second such tap; untagging it stops any later Door handling.
-				if(MainDoor==2){
+				// running on the second such tap; untagging it stops any later taps on that door.
+				if(MainDoor==2 && hit.collider.name=="MainDoor"){
 					hit.collider.tag="Untagged";	
 					GetComponent<LevelCutScenes>().Hero.GetComponent<MoveNext>().moving =true;
 					GetComponent<LevelCutScenes>().HeroAnim.GetComponent<Animator>().SetBool("run",true);

@@ -60,6 +60,7 @@ public class VehicleSuccess : MonoBehaviour {
         if(questPrefab.GetComponent<QuestManager>().timeDeath == true)
         {
             RotCam.SetActive(true);
+            MainCam.SetActive(false);
             RotCam.transform.LookAt(player.transform.position);
             RotCam.transform.RotateAround(player.transform.position, Vector3.up, 100 * Time.deltaTime);
         }
@@ -79,10 +80,8 @@ public class VehicleSuccess : MonoBehaviour {
                 startCelebrateAnim = false;
             }
         }
-        else
+        else if (questPrefab.GetComponent<QuestManager>().timeDeath == false)
         {
-            // Otherwise RotCam is turned off, even right after the time-death block above turned
-            // it on in the same frame, unless celebrate is set.
             MainCam.SetActive(true);
             RotCam.SetActive(false);
         }

@@ -140,10 +140,16 @@ public class Exercise : MonoBehaviour
         // Otherwise two states could stay true.
         KidAnim3.SetBool("Ex1", false);
         KidAnim3.SetBool("Ex2", false);
+        KidAnim3.SetBool("Dance", false);
+        KidAnim1.SetBool("Ex1", false);
+        KidAnim1.SetBool("Ex2", false);
         KidAnim1.SetBool("Dance", false);
 
         KidAnim4.SetBool("Ex1", false);
         KidAnim4.SetBool("Ex2", false);
+        KidAnim4.SetBool("Dance", false);
+        KidAnim2.SetBool("Ex1", false);
+        KidAnim2.SetBool("Ex2", false);
         KidAnim2.SetBool("Dance", false);
 
         Anim.SetBool("Ex1", false);
@@ -334,6 +340,7 @@ public class Exercise : MonoBehaviour
             Anim.SetBool("Lose", true);
             KidAnim1.SetBool("Lose", true);
             KidAnim2.SetBool("Lose", true);
+            TimeStart = false;
             GetComponent<QuestManager>().GameOver();
         }
         else

@@ -90,14 +90,12 @@ public class playerTransform : MonoBehaviour {
             playercfpp.GetComponent<TouchController>().touchZones[8].Show(true);
         }
 
-        // GetButton is true on every frame the button is held, so holding it starts a new
-        // coroutine each frame.
-        if (CFInput.GetButton("Fire3"))
+        if (CFInput.GetButtonDown("Fire3"))
         {
             StartCoroutine(HorseOn()); 
         }
 
-        if(CFInput.GetButton("Fire4"))
+        if(CFInput.GetButtonDown("Fire4"))
         {
             StartCoroutine(CowBoyOn());
         }

@@ -201,6 +201,9 @@ public class ClassLevelTests : GameTest
         }
         Assert.Equal("0", Text("Misses"));
         Assert.True(Get<QuestManager>().death);
+        float fill = Find("TimeBar").GetComponent<Image>().fillAmount;
+        Wait(6f);
+        Assert.Equal(fill, Find("TimeBar").GetComponent<Image>().fillAmount);
     }
 
     void Throw(float barValue)

@@ -129,6 +129,7 @@ public class HeroTests : HeroTest
         trigger.Fireball = false;
         Press("WaterShoot");
         Wait(1.95f);
+        Assert.Equal(new Vector2(0, 0), joystick.GetComponent<EasyJoystick>().speed);
         Assert.Empty(Shots());
         Wait(0.1f);
         Assert.Single(Shots());
@@ -152,7 +153,9 @@ public class HeroTests : HeroTest
             smash.SmashParticles = Host.Asset(() => new GameObject("Dust")).transform;
             hero.AddComponent<PlayeraddForce>();
             pickup = Box("Crate", null, 0, 1, 8, "PickUp", true);
-            pickup.AddComponent<Rigidbody>().useGravity = false;
+            Rigidbody crate = pickup.AddComponent<Rigidbody>();
+            crate.useGravity = false;
+            crate.isKinematic = true;
         });
         hero.GetComponent<CharacterController>().isGrounded = true;
         Wait(0.1f);

@@ -218,6 +218,7 @@ public class MainSceneTests : GameTest
             Wait(4.6f);
         }
         Assert.Equal("4", Text("CorrectAnswers"));
+        Assert.Equal("Q\t4", Text("QuestionNo"));
         Assert.False(Active("MultipleChoicePanel"));
         Assert.Equal("0", Text("Success"));
     }

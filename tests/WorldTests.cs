@@ -201,8 +201,8 @@ public class WorldTests : GameTest
         qm.KeepTimming = true;
         Wait(120.5f);
         Assert.True(qm.death);
-        Assert.False(rot.activeSelf);
-        Assert.True(Active("Main Camera"));
+        Assert.True(rot.activeSelf);
+        Assert.False(Active("Main Camera"));
         Assert.InRange(Angle(rot), 40, 60);
     }
 
