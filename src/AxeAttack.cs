@@ -70,7 +70,7 @@ public class AxeAttack : MonoBehaviour
             GetComponent<AudioSource>().PlayOneShot(FireSound);
         }
         //instantiate bullet with attack point
-        Transform bulletShootout = Instantiate(SkillPrefab, attackPoint.transform.position, attackPoint.transform.rotation) as Transform;
+        Transform bulletShootout = Instantiate(SkillPrefab, attackPoint.transform.position, attackPoint.transform.rotation);
         bulletShootout.GetComponent<BulletStatusC>().Setting(str, matk, "Player", gameObject);
         // The lock is released 1 s after the shot, so one full cycle takes 1.5 s.
         Invoke("allowattackFuncion", 1f);

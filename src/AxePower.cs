@@ -69,12 +69,12 @@ public class AxePower : MonoBehaviour
             GetComponent<AudioSource>().PlayOneShot(FireSound);
         }
         // The particles spawn at the hero's own transform, not at the attack point.
-        GameObject Ground = Instantiate(GroundParticles, transform.position, transform.rotation) as GameObject;
+        Instantiate(GroundParticles, transform.position, transform.rotation);
 
-        GameObject Around = Instantiate(AroundParticle, transform.position, transform.rotation) as GameObject;
+        Instantiate(AroundParticle, transform.position, transform.rotation);
 
         //instantiate bullet with attack point
-        Transform bulletShootout = Instantiate(SkillPrefab, CenterattackPoint.transform.position, CenterattackPoint.transform.rotation) as Transform;
+        Transform bulletShootout = Instantiate(SkillPrefab, CenterattackPoint.transform.position, CenterattackPoint.transform.rotation);
         bulletShootout.GetComponent<BulletStatusC>().Setting(str, matk, "Player", gameObject);
         controls.GetComponent<EasyJoystick>().speed = new Vector2(80, 10);
         // The lock is freed 1 s after the hit, 2 s after the press.

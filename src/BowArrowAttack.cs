@@ -157,7 +157,7 @@ public class BowArrowAttack : MonoBehaviour
         BowArrow.gameObject.SetActive(false);
         //instantiate bullet with attack point
 
-        Transform bulletShootout = Instantiate(SkillPrefab[count], attackPoint.transform.position, attackPoint.transform.rotation) as Transform;
+        Transform bulletShootout = Instantiate(SkillPrefab[count], attackPoint.transform.position, attackPoint.transform.rotation);
         bulletShootout.GetComponent<BulletStatusC>().Setting(str, matk, "Player", gameObject);
 
         // A normal arrow frees the lock 0.2 s after release; electric and multiple arrows wait 0.3
@@ -196,7 +196,7 @@ public class BowArrowAttack : MonoBehaviour
         BowArrow.gameObject.SetActive(false);
         //instantiate bullet with attack point
 
-        Transform bulletShootout = Instantiate(SkillPrefab[count], attackPoint.transform.position, attackPoint.transform.rotation) as Transform;
+        Transform bulletShootout = Instantiate(SkillPrefab[count], attackPoint.transform.position, attackPoint.transform.rotation);
         bulletShootout.GetComponent<BulletStatusC>().Setting(str, matk, "Player", gameObject);
 
         // Uses the Fly release so the layer weights and the Fire flag are undone.
@@ -214,7 +214,7 @@ public class BowArrowAttack : MonoBehaviour
         {
            
            // The spark spawns at ParticlePoint at the press, before the bow is drawn.
-           GameObject Electric = Instantiate(ElectricParticle, ParticlePoint.transform.position, ParticlePoint.transform.rotation) as GameObject;
+           Instantiate(ElectricParticle, ParticlePoint.transform.position, ParticlePoint.transform.rotation);
         }
 
         // play animation, wait until damage and then check conditions
@@ -236,7 +236,7 @@ public class BowArrowAttack : MonoBehaviour
         BowArrow.gameObject.SetActive(false);
         //instantiate bullet with attack point
 
-        Transform bulletShootout = Instantiate(SkillPrefab[count], attackPoint.transform.position, attackPoint.transform.rotation) as Transform;
+        Transform bulletShootout = Instantiate(SkillPrefab[count], attackPoint.transform.position, attackPoint.transform.rotation);
         bulletShootout.GetComponent<BulletStatusC>().Setting(str, matk, "Player", gameObject);
 
         // The electric cycle totals 1.7 s: 0.6 + 0.8 + 0.3.
@@ -256,7 +256,7 @@ public class BowArrowAttack : MonoBehaviour
         if (ElectricParticle)
         {
 
-            GameObject Electric = Instantiate(ElectricParticle, ParticlePoint.transform.position, ParticlePoint.transform.rotation) as GameObject;
+            Instantiate(ElectricParticle, ParticlePoint.transform.position, ParticlePoint.transform.rotation);
         }
 
         // play animation, wait until damage and then check conditions
@@ -277,7 +277,7 @@ public class BowArrowAttack : MonoBehaviour
         BowArrow.gameObject.SetActive(false);
         //instantiate bullet with attack point
 
-        Transform bulletShootout = Instantiate(SkillPrefab[count], attackPoint.transform.position, attackPoint.transform.rotation) as Transform;
+        Transform bulletShootout = Instantiate(SkillPrefab[count], attackPoint.transform.position, attackPoint.transform.rotation);
         bulletShootout.GetComponent<BulletStatusC>().Setting(str, matk, "Player", gameObject);
 
         Invoke("allowattackFuncioninFly", .3f);
@@ -309,7 +309,7 @@ public class BowArrowAttack : MonoBehaviour
         BowArrow.gameObject.SetActive(false);
         //instantiate bullet with attack point
 
-        Transform bulletShootout = Instantiate(SkillPrefab[count], attackPoint.transform.position, attackPoint.transform.rotation) as Transform;
+        Transform bulletShootout = Instantiate(SkillPrefab[count], attackPoint.transform.position, attackPoint.transform.rotation);
         bulletShootout.GetComponent<BulletStatusC>().Setting(str, matk, "Player", gameObject);
         // GetComponent returns null when the prefab lacks MultipleBowArrow, and this call then
         // throws.
@@ -344,7 +344,7 @@ public class BowArrowAttack : MonoBehaviour
         BowArrow.gameObject.SetActive(false);
         //instantiate bullet with attack point
 
-        Transform bulletShootout = Instantiate(SkillPrefab[count], attackPoint.transform.position, attackPoint.transform.rotation) as Transform;
+        Transform bulletShootout = Instantiate(SkillPrefab[count], attackPoint.transform.position, attackPoint.transform.rotation);
         bulletShootout.GetComponent<BulletStatusC>().Setting(str, matk, "Player", gameObject);
         bulletShootout.GetComponent<MultipleBowArrow>().FireArrow();
         // The Fly release also resets the animator layers that were raised at the start.

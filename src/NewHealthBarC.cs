@@ -75,13 +75,13 @@ public class NewHealthBarC : MonoBehaviour
     private void Update()
     {
         // Assumes getTime runs from 0 to 100. Image.fillAmount clamps results to the range 0 to 1.
-        this.power.fillAmount = (float)((double)(FindObjectOfType(typeof(QuestManager)) as QuestManager).getTime() / 100.0);
+        this.power.fillAmount = (float)((FindObjectOfType(typeof(QuestManager)) as QuestManager).getTime() / 100.0);
         // Divides by a fixed 200, not maxHp, so health 100 fills the bar halfway whatever the
         // maximum.
-        this.healthChange = (double)this.player.GetComponent<StatusC>().health / 200.0;
+        this.healthChange = this.player.GetComponent<StatusC>().health / 200.0;
         this.health.fillAmount = (float)this.healthChange;
         // Fills under 0.08 show as empty. With the divisor 200, that means health below 16.
-        if ((double)this.health.fillAmount < 0.08)
+        if (this.health.fillAmount < 0.08)
         {
             this.health.fillAmount = 0f;
         }
@@ -95,13 +95,13 @@ public class NewHealthBarC : MonoBehaviour
         {
             return;
         }
-        float maxHealth = (float)this.player.GetComponent<StatusC>().maxHealth;
-        float num = (float)this.player.GetComponent<StatusC>().health * 100f / maxHealth * this.barMultiply;
-        float maxMana = (float)this.player.GetComponent<StatusC>().maxMana;
-        float num2 = (float)this.player.GetComponent<StatusC>().mana * 100f / maxMana * this.barMultiply;
-        float maxExp = (float)this.player.GetComponent<StatusC>().maxExp;
-        float num3 = (float)this.player.GetComponent<StatusC>().exp * 100f / maxExp * this.barMultiply;
-        float level = (float)this.player.GetComponent<StatusC>().level;
+        float maxHealth = this.player.GetComponent<StatusC>().maxHealth;
+        float num = this.player.GetComponent<StatusC>().health * 100f / maxHealth * this.barMultiply;
+        float maxMana = this.player.GetComponent<StatusC>().maxMana;
+        float num2 = this.player.GetComponent<StatusC>().mana * 100f / maxMana * this.barMultiply;
+        float maxExp = this.player.GetComponent<StatusC>().maxExp;
+        float num3 = this.player.GetComponent<StatusC>().exp * 100f / maxExp * this.barMultiply;
+        float level = this.player.GetComponent<StatusC>().level;
         int health = this.player.GetComponent<StatusC>().health;
         int mana = this.player.GetComponent<StatusC>().mana;
     }

@@ -7,8 +7,8 @@ public class PlayerCollision : MonoBehaviour
     private QuestManager questM;
     private void Start()
     {
-        this.canvasScript = UnityEngine.Object.FindObjectOfType(typeof(QuestManager)) as QuestManager;
-        this.questM = (UnityEngine.Object.FindObjectOfType(typeof(QuestManager)) as QuestManager);
+        this.canvasScript = FindObjectOfType(typeof(QuestManager)) as QuestManager;
+        this.questM = FindObjectOfType(typeof(QuestManager)) as QuestManager;
     }
 
     private void Update()

@@ -31,7 +31,7 @@ public class WeaponChange : MonoBehaviour
 
 	private void Start()
 	{
-		this.QuestM = (UnityEngine.Object.FindObjectOfType(typeof(QuestManager)) as QuestManager);
+		this.QuestM = FindObjectOfType(typeof(QuestManager)) as QuestManager;
 		this.GunAxe = false;
 		// Starting state is melee: swords in hand and gun on the back. GunAxe is false to match.
 		for (int i = 0; i <= 2; i++)

@@ -44,7 +44,7 @@ public class playerparking : MonoBehaviour
 	private IEnumerator buyproduct2()
 	{
 		base.transform.gameObject.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeAll;
-		Object.Instantiate<GameObject>(this.particlers, this.target.transform.position, this.target.transform.rotation);
+		Instantiate(this.particlers, this.target.transform.position, this.target.transform.rotation);
 		yield return new WaitForSeconds(1.5f);
 		this.car.SetActive(false);
 		this.robo.SetActive(true);
