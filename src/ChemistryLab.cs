@@ -158,8 +158,7 @@ public class ChemistryLab : MonoBehaviour {
 		AllElementsDisable ();
 		if (CorrectQuestion == RequiredCorrectAnswer) {
 			Panel.gameObject.SetActive (false);
-            string Name = "Success";
-            GameObject target = new GameObject (Name);
+            GameObject target = new GameObject ("Success");
            GetComponent<QuestManager> ().targetKilled (target);
             print ("Success");
           

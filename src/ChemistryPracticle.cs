@@ -230,8 +230,7 @@ public class ChemistryPracticle : MonoBehaviour {
         GetComponent<QuestManager>().NotifyPanelOff();
         print("succcess");
         // A new scene object named "Success" is created on every call and passed to targetKilled.
-        string name = "Success";
-        GameObject Pass = new GameObject(name);
+        GameObject Pass = new GameObject("Success");
         GetComponent<QuestManager>().targetKilled(Pass);
     }
     public void Check4(string ElementName)
@@ -268,8 +267,7 @@ public class ChemistryPracticle : MonoBehaviour {
         Fire.gameObject.SetActive(true);
         GetComponent<QuestManager>().ControlsOff();
         print("succcess");
-        string name = "Success";
-        GameObject Pass = new GameObject(name);
+        GameObject Pass = new GameObject("Success");
         GetComponent<QuestManager>().targetKilled(Pass);
     }
     void Update()

@@ -297,8 +297,7 @@ public class MultipleChoice : MonoBehaviour
 
         // QuestManager.targetKilled is handed a new GameObject named "Success". A new one is
         // created on every call.
-        string Success = "Success";
-        GameObject Pass = new GameObject(Success);
+        GameObject Pass = new GameObject("Success");
         GetComponent<QuestManager>().targetKilled(Pass);
     }
 

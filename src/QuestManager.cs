@@ -223,7 +223,6 @@ public class QuestManager : MonoBehaviour {
 		// seconds, which the check below turns into 02:00.
 		int minutes = Mathf.FloorToInt( totalSeconds / 60f);
 		int seconds = Mathf.RoundToInt( totalSeconds % 60f);
-		string formattedSeconds = seconds.ToString();
 		if (seconds == 60) {
 			seconds = 0;
 			minutes++;
@@ -432,8 +431,7 @@ public class QuestManager : MonoBehaviour {
 			// The post-increment hands the already increased level number to Unlock and then
 			// raises levelno a second time. For example, levelno 3 becomes 4, Unlock(4) is called,
 			// and levelno ends at 5.
-			int value1 = ClassSelection.levelno++;
-			ClassSelection.instance.Unlock (  value1  );
+			ClassSelection.instance.Unlock (ClassSelection.levelno++);
 			Application.LoadLevel ("Class Selection");
 	}
 
@@ -821,7 +819,7 @@ public class QuestManager : MonoBehaviour {
 	public void targetKilled(GameObject deadtarget){
 		string tempName = deadtarget.name;
 
-		MonoBehaviour.print (tempName );
+		print (tempName );
 		for (int i = 0; i < target.Length; i++) {
 			if (tempName.Equals (target [i]) && Amount [i] > 0) {
 				Amount [i] -- ;
@@ -876,8 +874,7 @@ public class QuestManager : MonoBehaviour {
 
 	public void Tips(){
 		string[] description = new string[4] {"Touch the Objects to Perform actions" , "Use Info Button To See Instructions" , "Marker Must be in the Green Line " , "Marker Must be in the Green Line " } ;
-		string temp  = "Touch the Objects to Perform actions" ;
-		PauseText.text = temp ;
+		PauseText.text = "Touch the Objects to Perform actions" ;
 	}
 	public void Resume(){
 		if (levelno == 1 || levelno == 3 || levelno == 5) {

@@ -93,8 +93,7 @@ public class Running : MonoBehaviour
             GetComponent<AudioSource>().PlayOneShot(ApplauseSound, 1f);
         }
         Anim.SetBool("Celeb", true);
-        string Success = "Success";
-        GameObject Pass = new GameObject(Success);
+        GameObject Pass = new GameObject("Success");
         QuestM.targetKilled(Pass);
     }
     IEnumerator Fail()

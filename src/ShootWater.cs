@@ -60,8 +60,7 @@ public class ShootWater : MonoBehaviour
         print("Water");
 
         // Only the first attack point is used, so attackPoint must have at least one entry.
-        int i = 0;
-        Transform bulletShootout = Instantiate(SkillPrefab, attackPoint[i].transform.position, attackPoint[i].transform.rotation);
+        Transform bulletShootout = Instantiate(SkillPrefab, attackPoint[0].transform.position, attackPoint[0].transform.rotation);
             bulletShootout.GetComponent<BulletStatusC>().Setting(str, matk, "Player", gameObject);
         // Sets the speed back to 80, 16 whatever it was before the shot.
         controls.GetComponent<EasyJoystick>().speed = new Vector2(80, 16);

@@ -215,8 +215,7 @@ public class ThrowBall : MonoBehaviour
             // throws.
             if (Goal == 0)
             {
-                string Success = "Success";
-                GameObject Pass = new GameObject(Success);
+                GameObject Pass = new GameObject("Success");
                 QuestM.targetKilled(Pass);
             }
 
@@ -231,8 +230,7 @@ public class ThrowBall : MonoBehaviour
     {
         if (Goal == 0)
         {
-            string Success = "Success";
-            GameObject Pass = new GameObject(Success);
+            GameObject Pass = new GameObject("Success");
             QuestM.targetKilled(Pass);
         }
         if (Goal != 0)

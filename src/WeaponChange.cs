@@ -115,7 +115,6 @@ public class WeaponChange : MonoBehaviour
 		this.anim.Play(this.WeaponBack.name);
 		yield return new WaitForSeconds(1f);
 		this.GunOn();
-		yield break;
 	}
 
 	private IEnumerator AxeFun()
@@ -124,7 +123,6 @@ public class WeaponChange : MonoBehaviour
 		this.anim.Play(this.WeaponBack.name);
 		yield return new WaitForSeconds(1f);
 		this.AxeOn();
-		yield break;
 	}
 
 	private void Update()
@@ -133,7 +131,7 @@ public class WeaponChange : MonoBehaviour
 		// gives one swap per cycle, not one per frame.
 		if (CFInput.GetButton("Fire1") && this.allowAttack && this.Hero.GetComponent<AttackTriggerC>().Fireball)
 		{
-			MonoBehaviour.print("ok");
+			print("ok");
 			this.allowAttack = false;
 			// GunAxe flips at once, before the models change, so it always names the weapon being
 			// switched to.

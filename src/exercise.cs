@@ -382,8 +382,7 @@ public class Exercise : MonoBehaviour
 
         yield return new WaitForSeconds(1);
 
-        string Naam = "Success";
-        GameObject Pass = new GameObject(Naam);
+        GameObject Pass = new GameObject("Success");
 
         GetComponent<QuestManager>().targetKilled(Pass);
         print("Success");

@@ -34,7 +34,6 @@ public class playerparking : MonoBehaviour
 		yield return new WaitForSeconds(1.5f);
 		this.animController.SetBool("attack", false);
 		this.use1 = false;
-		yield break;
 	}
 
 	/// <summary>
@@ -43,16 +42,15 @@ public class playerparking : MonoBehaviour
 	/// </summary>
 	private IEnumerator buyproduct2()
 	{
-		base.transform.gameObject.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeAll;
+		base.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeAll;
 		Instantiate(this.particlers, this.target.transform.position, this.target.transform.rotation);
 		yield return new WaitForSeconds(1.5f);
 		this.car.SetActive(false);
 		this.robo.SetActive(true);
 		// Sets constraints to None, not to whatever they were before the freeze.
-		base.transform.gameObject.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
+		base.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
 		this.use1 = false;
 		this.use2 = true;
-		yield break;
 	}
 
 	public void switchcar()
