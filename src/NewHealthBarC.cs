@@ -96,11 +96,11 @@ public class NewHealthBarC : MonoBehaviour
             return;
         }
         float maxHealth = this.player.GetComponent<StatusC>().maxHealth;
-        float num = this.player.GetComponent<StatusC>().health * 100f / maxHealth * this.barMultiply;
+        float hpBarWidth = this.player.GetComponent<StatusC>().health * 100f / maxHealth * this.barMultiply;
         float maxMana = this.player.GetComponent<StatusC>().maxMana;
-        float num2 = this.player.GetComponent<StatusC>().mana * 100f / maxMana * this.barMultiply;
+        float mpBarWidth = this.player.GetComponent<StatusC>().mana * 100f / maxMana * this.barMultiply;
         float maxExp = this.player.GetComponent<StatusC>().maxExp;
-        float num3 = this.player.GetComponent<StatusC>().exp * 100f / maxExp * this.barMultiply;
+        float expBarWidth = this.player.GetComponent<StatusC>().exp * 100f / maxExp * this.barMultiply;
         float level = this.player.GetComponent<StatusC>().level;
         int health = this.player.GetComponent<StatusC>().health;
         int mana = this.player.GetComponent<StatusC>().mana;

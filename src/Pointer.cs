@@ -6,21 +6,21 @@ public class Pointer : MonoBehaviour
 
 	public Vector3 finalPosition;
 
-	private Vector3 temp;
+	private Vector3 target;
 
 	private bool isUp;
 
 	private void Start()
 	{
-		this.temp = this.finalPosition;
+		this.target = this.finalPosition;
 		base.Invoke("ResetPosition", 0.5f);
 	}
 
 	private void Update()
 	{
-		// Moves a deltaTime fraction of the remaining distance each frame. This eases toward temp
+		// Moves a deltaTime fraction of the remaining distance each frame. This eases toward target
 		// and never lands exactly on it.
-		base.transform.localPosition = Vector3.Lerp(base.transform.localPosition, this.temp, Time.deltaTime);
+		base.transform.localPosition = Vector3.Lerp(base.transform.localPosition, this.target, Time.deltaTime);
 	}
 
 	private void ResetPosition()
@@ -29,11 +29,11 @@ public class Pointer : MonoBehaviour
 		this.isUp = !this.isUp;
 		if (this.isUp)
 		{
-			this.temp = this.initPosition;
+			this.target = this.initPosition;
 		}
 		else
 		{
-			this.temp = this.finalPosition;
+			this.target = this.finalPosition;
 		}
 		base.Invoke("ResetPosition", 0.5f);
 	}

@@ -181,35 +181,35 @@ public class QuestManager : MonoBehaviour {
 	/// <summary>
 	/// Advertise1.
 	/// </summary>
-	private IEnumerator Add1 (){
+	private IEnumerator Ad1 (){
 		yield return new WaitForSeconds (1.5f);
 			ConsoliAds.Instance.ShowInterstitial(6);
 	}
 	/// <summary>
 	/// Advertise the 2.
 	/// </summary>
-	private IEnumerator Add2 (){
+	private IEnumerator Ad2 (){
 		yield return new WaitForSeconds (1.5f);
 			ConsoliAds.Instance.ShowInterstitial(7);
 	}
 	/// <summary>
 	/// Advertise the 3.
 	/// </summary>
-	private IEnumerator Add3 (){
+	private IEnumerator Ad3 (){
 		yield return new WaitForSeconds (1.5f);
 			ConsoliAds.Instance.ShowInterstitial(8);
 	}
 	/// <summary>
 	/// Advertise the 4.
 	/// </summary>
-	private IEnumerator Add4 (){
+	private IEnumerator Ad4 (){
 		yield return new WaitForSeconds (1.5f);
 			ConsoliAds.Instance.ShowInterstitial(9);
 	}
 	/// <summary>
 	/// Advertise the 5.
 	/// </summary>
-	private IEnumerator Add5 (){
+	private IEnumerator Ad5 (){
 		yield return new WaitForSeconds (1.5f);
 			ConsoliAds.Instance.ShowInterstitial(10);
 	}
@@ -290,70 +290,70 @@ public class QuestManager : MonoBehaviour {
 			}
 
 			// The level counts as won only when every Amount entry is 0. Each questId from 0 to 10
-			// gets the same success call plus one of the five ad coroutines, cycling Add1 to Add5;
+			// gets the same success call plus one of the five ad coroutines, cycling Ad1 to Ad5;
 			// any other questId never finishes here.
 			if (counter == Amount.Length && questId == 0) {
 				
 				startQuest = false;
 				questSuccessfull ();
-				StartCoroutine (Add1 ());
+				StartCoroutine (Ad1 ());
 			}
 
 			if (counter == Amount.Length && questId == 1) {
 				print ("ok");
 				startQuest = false;
 				questSuccessfull ();
-				StartCoroutine (Add2 ());
+				StartCoroutine (Ad2 ());
 			}
 
 			if (counter == Amount.Length && questId == 2) {
 				startQuest = false;
 				questSuccessfull ();
-				StartCoroutine (Add3 ());
+				StartCoroutine (Ad3 ());
 			}
 
 			if (counter == Amount.Length && questId == 3) {
 				startQuest = false;
 				questSuccessfull ();
-				StartCoroutine (Add4 ());
+				StartCoroutine (Ad4 ());
 			}
 			if (counter == Amount.Length && questId == 4) {
 				startQuest = false;
 				questSuccessfull ();
-				StartCoroutine (Add5 ());
+				StartCoroutine (Ad5 ());
 			}
 			if (counter == Amount.Length && questId == 5) {
 				startQuest = false;
 				questSuccessfull ();
-				StartCoroutine (Add1 ());
+				StartCoroutine (Ad1 ());
 			}
 
 			if (counter == Amount.Length && questId == 6) {
 				startQuest = false;
 				questSuccessfull ();
-				StartCoroutine (Add2 ());
+				StartCoroutine (Ad2 ());
 			}
 
 			if (counter == Amount.Length && questId == 7) {
 				startQuest = false;
 				questSuccessfull ();
-				StartCoroutine (Add3 ());
+				StartCoroutine (Ad3 ());
 			}
 
 			if (counter == Amount.Length && questId == 8) {
 				startQuest = false;
 				questSuccessfull ();
-				StartCoroutine (Add4 ());
+				StartCoroutine (Ad4 ());
 			}
 			if (counter == Amount.Length && questId == 9) {
 				startQuest = false;
 				questSuccessfull ();
-				StartCoroutine (Add5 ());
+				StartCoroutine (Ad5 ());
 			}
 			if (counter == Amount.Length && questId == 10) {
 				startQuest = false;
 				questSuccessfull ();
-				StartCoroutine (Add1 ());
+				StartCoroutine (Ad1 ());
 			}
 			counter = 0;
 		}

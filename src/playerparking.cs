@@ -29,7 +29,7 @@ public class playerparking : MonoBehaviour
 	{
 	}
 
-	private IEnumerator buyproduct1()
+	private IEnumerator endattack()
 	{
 		yield return new WaitForSeconds(1.5f);
 		this.animController.SetBool("attack", false);
@@ -40,7 +40,7 @@ public class playerparking : MonoBehaviour
 	/// Freezes the body for the 1.5 s change while particles play at target. Then it swaps car for
 	/// robo.
 	/// </summary>
-	private IEnumerator buyproduct2()
+	private IEnumerator changetorobo()
 	{
 		base.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeAll;
 		Instantiate(this.particlers, this.target.transform.position, this.target.transform.rotation);
@@ -62,7 +62,7 @@ public class playerparking : MonoBehaviour
 	/// </summary>
 	public void switchrobo()
 	{
-		base.StartCoroutine(this.buyproduct2());
+		base.StartCoroutine(this.changetorobo());
 	}
 
 	private void OnCollisionEnter(Collision collision)
